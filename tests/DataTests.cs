@@ -8,8 +8,10 @@ using Xunit;
 namespace DRATERIO.Tests
 {
     /// <summary>
-    /// The queries run through DRATERIOData on the database that setup-db.sh made.
+    /// The queries run through DRATERIOData on the database that setup-db.sh made. InsertPodcast prints
+    /// its SQL, so these share the "Console" collection with the tests that read standard output.
     /// </summary>
+    [Collection("Console")]
     public class DataTests
     {
         static DataRow[] Rows(string sql)
