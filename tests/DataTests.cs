@@ -22,12 +22,12 @@ namespace DRATERIO.Tests
         [Fact]
         public void GetShowsListsActiveShowsByTitleLessIgnored()
         {
-            object lastID = Rows("SELECT COALESCE(MAX(`ID`), 0) FROM `Shows`")[0][0];
+            long lastID = Convert.ToInt64(Rows("SELECT COALESCE(MAX(`ID`), 0) FROM `Shows`")[0][0]);
             new DRATERIOData("INSERT INTO `Shows` (`Title`, `Active`) VALUES ('Test B', 1), ('Off Air', 1), ('Test C', 0), ('Test A', 1)", false).Execute();
             try
             {
                 string[] titles = new DRATERIOData(new GetShows()).GetDataTable().Rows.Cast<DataRow>()
-                    .Where(row => Convert.ToInt64(row["ID"]) > Convert.ToInt64(lastID))
+                    .Where(row => Convert.ToInt64(row["ID"]) > lastID)
                     .Select(row => (string)row["Title"]).ToArray();
                 Assert.Equal(new[] { "Test A", "Test B" }, titles);
             }
