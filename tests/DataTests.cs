@@ -19,6 +19,14 @@ namespace DRATERIO.Tests
             return new DRATERIOData(sql, true).GetDataTable().Rows.Cast<DataRow>().ToArray();
         }
 
+        /// <summary>
+        /// The connections this user has open on the server, pooled ones included.
+        /// </summary>
+        static long OpenConnections()
+        {
+            return Convert.ToInt64(Rows("SELECT COUNT(*) FROM information_schema.PROCESSLIST")[0][0]);
+        }
+
         [Fact]
         public void GetShowsListsActiveShowsByTitleLessIgnored()
         {
@@ -40,6 +48,7 @@ namespace DRATERIO.Tests
         [Fact]
         public void InsertPodcastStoresEpisodeAndFileOnlyWhenPosted()
         {
+            long open = OpenConnections();
             try
             {
                 Assert.Equal(1, new DRATERIOData(new InsertPodcast(-7, "It's out", "Episode one", "one.mp3", true)).Execute());
@@ -49,6 +58,7 @@ namespace DRATERIO.Tests
                 Assert.Equal(new object[] { "It's out", "Episode one", "one.mp3" }, new[] { rows[0]["Title"], rows[0]["Description"], rows[0]["File"] });
                 Assert.Equal(new object[] { "Unposted", "Episode two", "" }, new[] { rows[1]["Title"], rows[1]["Description"], rows[1]["File"] });
                 Assert.InRange((DateTime)rows[0]["DateTime"], DateTime.Now.AddMinutes(-1), DateTime.Now);
+                Assert.Equal(open, OpenConnections());
             }
             finally
             {

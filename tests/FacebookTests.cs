@@ -28,6 +28,11 @@ namespace Podcaster.Tests
                 facebook.RunCommand(episode, ActionCalled.PublishEpisode);
                 Assert.True(console.WaitFor("\"}"));
                 Assert.Matches("^access_token = \\*\\*\\*\nmessage = New: Pilot\nlink = http://localhost/1.mp3\n\\{\"id\":\"\\d+\"\\}\n$", console.Text);
+
+                ICommand refused = new Facebook.Facebook();
+                refused.SetParameter("access_token", "page-token");
+                refused.RunCommand(episode, ActionCalled.PublishEpisode);
+                Assert.True(console.WaitFor("needs a message or a link"));
             }
         }
     }

@@ -4,7 +4,8 @@ using MySql.Data.MySqlClient;
 namespace DRATERIO.Data
 {
     /// <summary>
-    /// Runs one statement on its own new connection; each instance opens a separate connection.
+    /// Runs one statement on its own new connection; each instance opens a separate connection and
+    /// closes it once the statement has run.
     /// </summary>
     public class DRATERIOData
     {
@@ -38,7 +39,14 @@ namespace DRATERIO.Data
         public DataTable GetDataTable()
         {
             DataTable dt = new DataTable();
-            adapter.Fill(dt);
+            try
+            {
+                adapter.Fill(dt);
+            }
+            finally
+            {
+                kdc.Close();
+            }
             return dt;
         }
 
@@ -47,7 +55,14 @@ namespace DRATERIO.Data
         /// </summary>
         public int Execute()
         {
-            return cmd.ExecuteNonQuery();
+            try
+            {
+                return cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                kdc.Close();
+            }
         }
     }
 }

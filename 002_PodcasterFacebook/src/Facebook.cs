@@ -28,30 +28,38 @@ namespace Podcaster.Facebook
         {
             if (ac == ActionCalled.PublishEpisode)
             {
-                // Kept in a field for the worker thread; a second publish before it runs replaces
-                // it.
+                // The worker thread gets this call's episode, so a second publish before it runs
+                // does not replace it.
                 pi = (PodcastInfo)args;
-                System.Threading.Thread t = new System.Threading.Thread(UpdateFacebook);
+                PodcastInfo episode = pi;
+                System.Threading.Thread t = new System.Threading.Thread(() => UpdateFacebook(episode));
                 t.Start();
 
             }
         }
 
         private PodcastInfo pi;
-        private void UpdateFacebook()
+        private void UpdateFacebook(PodcastInfo episode)
         {
-            // Throws KeyNotFoundException on the worker thread if "access_token" was never set,
-            // and no caller can catch it there.
-            global::Facebook.FacebookClient fc = new global::Facebook.FacebookClient(config["access_token"]);
-            Dictionary<string, object> args = new Dictionary<string, object>();
-            foreach (KeyValuePair<string, string> o in config)
-            { 
-                // Every setting, the token included, is sent as a post field, with episode
-                // variables filled in from its value.
-                args.Add(o.Key, pi.ParseVariables(o.Value));
-                Console.WriteLine(o.Key + " = " + (o.Key == "access_token" ? "***" : pi.ParseVariables(o.Value)));
+            // An unset "access_token" or a refused post throws on the worker thread, where no
+            // caller can catch it, so the error is written out here.
+            try
+            {
+                global::Facebook.FacebookClient fc = new global::Facebook.FacebookClient(config["access_token"]);
+                Dictionary<string, object> args = new Dictionary<string, object>();
+                foreach (KeyValuePair<string, string> o in config)
+                { 
+                    // Every setting, the token included, is sent as a post field, with episode
+                    // variables filled in from its value.
+                    args.Add(o.Key, episode.ParseVariables(o.Value));
+                    Console.WriteLine(o.Key + " = " + (o.Key == "access_token" ? "***" : episode.ParseVariables(o.Value)));
+                }
+                Console.WriteLine(fc.Post("/me/feed", args));
             }
-            Console.WriteLine(fc.Post("/me/feed", args));
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
            
 
         }

@@ -50,9 +50,10 @@ namespace Podcaster.Twitter {
                 // Only WATCH does anything. args must be a PodcastInfo, or the cast throws
                 // InvalidCastException.
                 pi = (PodcastInfo)args;
-                // Posting runs on its own thread so RunCommand returns without waiting on the
-                // network.
-                System.Threading.Thread t = new System.Threading.Thread(UpdateTwitter);
+                PodcastInfo episode = pi;
+                // Posting runs on its own thread, with this call's episode, so RunCommand returns
+                // without waiting on the network.
+                System.Threading.Thread t = new System.Threading.Thread(() => UpdateTwitter(episode));
                 t.Start();
             }
         }
@@ -62,21 +63,23 @@ namespace Podcaster.Twitter {
         /// <summary>
         /// Posts a status update to twitter
         /// </summary>
-        private void UpdateTwitter() {
+        private void UpdateTwitter(PodcastInfo episode) {
             Console.WriteLine("UPDATING TWITTER");
             try {
                 // An empty Message skips posting. A missing config key throws
-                // KeyNotFoundException, and the catch below swallows it like any posting error.
+                // KeyNotFoundException, and the catch below reports it like any posting error.
                 if (config["Message"].Length != 0) {
                     OAuthTokens tokens = new OAuthTokens();
                     tokens.AccessToken = config["AccessToken"];
                     tokens.AccessTokenSecret = config["AccessTokenSecret"];
                     tokens.ConsumerKey = config["ConsumerKey"];
                     tokens.ConsumerSecret = config["ConsumerSecret"];
-                    TwitterStatus.Update(tokens, pi.ParseVariables(config["Message"]));
+                    TwitterStatus.Update(tokens, episode.ParseVariables(config["Message"]));
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) {
+                Console.WriteLine("TWITTER FAILED: " + ex.Message);
+            }
         }
 
         /// <summary>
