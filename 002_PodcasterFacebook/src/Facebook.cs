@@ -30,15 +30,13 @@ namespace Podcaster.Facebook
             {
                 // The worker thread gets this call's episode, so a second publish before it runs
                 // does not replace it.
-                pi = (PodcastInfo)args;
-                PodcastInfo episode = pi;
+                PodcastInfo episode = (PodcastInfo)args;
                 System.Threading.Thread t = new System.Threading.Thread(() => UpdateFacebook(episode));
                 t.Start();
 
             }
         }
 
-        private PodcastInfo pi;
         private void UpdateFacebook(PodcastInfo episode)
         {
             // An unset "access_token" or a refused post throws on the worker thread, where no

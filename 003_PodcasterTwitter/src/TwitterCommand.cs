@@ -9,8 +9,6 @@ namespace Podcaster.Twitter {
     /// </summary>
     public class TwitterCommand : ICommand {
         #region Private Properties
-        PodcastInfo pi;
-
         private Dictionary<string, string> config = new Dictionary<string, string>();
         #endregion
 
@@ -49,8 +47,7 @@ namespace Podcaster.Twitter {
             if (ac == ActionCalled.WATCH) {
                 // Only WATCH does anything. args must be a PodcastInfo, or the cast throws
                 // InvalidCastException.
-                pi = (PodcastInfo)args;
-                PodcastInfo episode = pi;
+                PodcastInfo episode = (PodcastInfo)args;
                 // Posting runs on its own thread, with this call's episode, so RunCommand returns
                 // without waiting on the network.
                 System.Threading.Thread t = new System.Threading.Thread(() => UpdateTwitter(episode));
