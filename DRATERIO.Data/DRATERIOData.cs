@@ -9,31 +9,31 @@ namespace DRATERIO.Data
     /// </summary>
     public class DRATERIOData
     {
-        DRATERIODataConnection kdc;
+        DRATERIODataConnection connection;
 
         MySqlDataAdapter adapter;
         MySqlCommand cmd;
 
-        public DRATERIOData(DRATERIOSql ksql)
+        public DRATERIOData(DRATERIOSql sql)
         {
-            kdc = new DRATERIODataConnection();
+            connection = new DRATERIODataConnection();
             
             // Exactly one of adapter or cmd is set, so GetDataTable only works for result queries
             // and Execute only for the others; the unset one throws a NullReferenceException.
-            if (ksql.ReturnsResults())
-                adapter = new MySqlDataAdapter(ksql.ToString(), kdc.conn);
+            if (sql.ReturnsResults())
+                adapter = new MySqlDataAdapter(sql.ToString(), connection.conn);
             else 
-                cmd = new MySqlCommand(ksql.ToString(), kdc.conn);
+                cmd = new MySqlCommand(sql.ToString(), connection.conn);
         }
 
         public DRATERIOData(string sql, bool bResults)
         {
-            kdc = new DRATERIODataConnection();
+            connection = new DRATERIODataConnection();
 
             if (bResults)
-                adapter = new MySqlDataAdapter(sql, kdc.conn);
+                adapter = new MySqlDataAdapter(sql, connection.conn);
             else
-                cmd = new MySqlCommand(sql, kdc.conn);
+                cmd = new MySqlCommand(sql, connection.conn);
         }
 
         public DataTable GetDataTable()
@@ -45,7 +45,7 @@ namespace DRATERIO.Data
             }
             finally
             {
-                kdc.Close();
+                connection.Close();
             }
             return dt;
         }
@@ -61,7 +61,7 @@ namespace DRATERIO.Data
             }
             finally
             {
-                kdc.Close();
+                connection.Close();
             }
         }
     }
