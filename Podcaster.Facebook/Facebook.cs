@@ -45,12 +45,12 @@ namespace Podcaster.Facebook
             {
                 global::Facebook.FacebookClient fc = new global::Facebook.FacebookClient(config["access_token"]);
                 Dictionary<string, object> args = new Dictionary<string, object>();
-                foreach (KeyValuePair<string, string> o in config)
+                foreach (KeyValuePair<string, string> setting in config)
                 { 
                     // Every setting, the token included, is sent as a post field, with episode
                     // variables filled in from its value.
-                    args.Add(o.Key, episode.ParseVariables(o.Value));
-                    Console.WriteLine(o.Key + " = " + (o.Key == "access_token" ? "***" : episode.ParseVariables(o.Value)));
+                    args.Add(setting.Key, episode.ParseVariables(setting.Value));
+                    Console.WriteLine(setting.Key + " = " + (setting.Key == "access_token" ? "***" : episode.ParseVariables(setting.Value)));
                 }
                 Console.WriteLine(fc.Post("/me/feed", args));
             }
